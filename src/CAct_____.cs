@@ -297,6 +297,7 @@ namespace StrokeStyleT
 				{
 					E演奏レーン lane = Global.Misc.tチップが属する演奏レーンを返す(cチップ);
 					Act演奏判定文字列.t表示(lane, E判定.MISS);
+					Global.Stage.r演奏ステージ.dicヒットした回数[E判定.MISS]++;
 					cチップ.bヒット済 = true;			// 消すのは CAct演奏スクロール降下チップ
 				}
 				int n進行描画の高さ = cスコア情報.n指定された時間msに対応する符号付きピクセル数を返す(time);

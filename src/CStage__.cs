@@ -1508,10 +1508,13 @@ namespace StrokeStyleT
 				SongNode song = this.dicノードSong対応表[ node ];
 				listSong.Add( song );
 
-                // Only BOX children are walked. The child list is appended to in place, so it is
-                // built from the existing list.
+                // Only BOX children are walked. The child list is emptied first and rebuilt from
+                // the tree, so moved-out songs leave it and a second save adds nothing twice.
                 if( song.e種別 == SongNode.E種別.BOX )
+                {
+	                song.childlen.Clear();
 	                this.tGUIツリーからSongツリーを再帰的に構築する( node.Nodes, song.childlen );
+                }
 			}
 		}
 		// イベント

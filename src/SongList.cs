@@ -59,9 +59,9 @@ namespace StrokeStyleT
 		}
 
 		/// <summary>
-		/// An entry whose path fails the check is blanked and skipped, so a box with a bad path
-		/// never has its children visited; the final RemoveAll drops every blank entry at this
-		/// level.
+		/// An entry whose path fails the check is blanked and skipped; the final RemoveAll drops
+		/// every blank entry other than a BOX at this level. A BOX needs no ScoreFile, and its
+		/// children are standardized in turn.
 		/// </summary>
 		private static void tSongs要素を再帰的に標準化する( List<SongNode> songs )
 		{
@@ -77,6 +77,13 @@ namespace StrokeStyleT
 				//------------
 				if( string.IsNullOrEmpty( song.ScoreFile ) )
 				{
+					// BOXはScoreFile要素を持たない。ツリー上に続きがあれば再帰する
+					if( song.e種別 == SongNode.E種別.BOX )
+					{
+						if( song.childlen != null )
+							tSongs要素を再帰的に標準化する( song.childlen );
+						continue;
+					}
 					// Box以外ではScoreFile要素が必須となっている
 					// (エラーダイアログの表示はtパスを絶対パスに変換し存在チェックを行うで行われる)
 					Trace.TraceError( "<ScoreFile> 要素の指定がありません。スキップします。" );
@@ -103,8 +110,8 @@ namespace StrokeStyleT
 				//------------
 				#endregion
 			}
-			// ScoreFile に( null ) が含まれているかどうかをチェックし、あればリストから削除する。
-			songs.RemoveAll( ( song ) => string.IsNullOrEmpty( song.ScoreFile ) );
+			// ScoreFile に( null ) が含まれているかどうかをチェックし、あればリストから削除する。（BOXを除く）
+			songs.RemoveAll( ( song ) => song.e種別 != SongNode.E種別.BOX && string.IsNullOrEmpty( song.ScoreFile ) );
 		}
 	}
 	

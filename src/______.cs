@@ -236,14 +236,14 @@ namespace StrokeStyleT
 			//-----------------
 			#endregion
 
-            Act演奏チップ.u();
+            Act演奏チップ.t進行1();
             Act演奏チップ.Act演奏パッド.On進行();
 
-            Act演奏チップ.w();
+            Act演奏チップ.t進行2();
             Act演奏チップ.Act演奏パッド.On進行();
             Act演奏チップ.Act演奏判定文字列.On進行();
 
-            Act演奏チップ.aa();
+            Act演奏チップ.t進行3();
             Act演奏チップ.Act演奏チップファイア.On進行();
 
             Act演奏フリップボード.On進行();
@@ -337,14 +337,14 @@ namespace StrokeStyleT
             
             #region [ パッドを描画する。]
             //-----------------
-            Act演奏チップ.v();
+            Act演奏チップ.t描画1();
 
             if( this.txフレーム != null )
                 this.txフレーム.t2D描画( Global.App.D3D9Device, 0, 0 );
             
             Act演奏チップ.Act演奏パッド.On描画(CAct演奏パッド.E描画対象.パッドライン);
 
-            Act演奏チップ.z();
+            Act演奏チップ.t描画2();
 
             if( this.txヒットバー != null )
                 this.txヒットバー.t2D描画( Global.App.D3D9Device, 46, Global.Misc.Config.HitBarDistance - 22 );
@@ -353,7 +353,7 @@ namespace StrokeStyleT
 
             Act演奏チップ.Act演奏判定文字列.On描画();
 
-            Act演奏チップ.ab();
+            Act演奏チップ.t描画3();
             Act演奏チップ.Act演奏チップファイア.On描画();
 
             Act演奏フリップボード.On描画();
