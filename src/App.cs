@@ -24,6 +24,11 @@ namespace StrokeStyleT
 		/// </summary>
 		public bool b次のタイミングでD3Dデバイスを変更する = false;
 
+		/// <summary>
+		/// 選曲画面で Esc が押されると true になり、ループが終わる。
+		/// </summary>
+		public bool b終了する = false;
+
 		public App()
 		{
 			this.Window = new Cメインウィンドウ( this, "StrokeStyleT " + this.strアセンブリバージョン, 1280, 720 );
@@ -86,7 +91,7 @@ namespace StrokeStyleT
 			if( this.b次のタイミングでD3Dデバイスを変更する )
 				this.tデバイスを作り直す();
 
-			Global.Input.t入力のポーリングとキー入力イベントへの変換( Form.ActiveForm == this.Window, Global.Misc.Config.BufferedInput );
+			Global.Input.t入力のポーリングとキー入力イベントへの変換( this.Window.ContainsFocus, Global.Misc.Config.BufferedInput );
 
 			if( Global.Misc.strArrコマンドライン != null )
 				this.tコマンドラインを処理する();
@@ -158,7 +163,6 @@ namespace StrokeStyleT
 		#region [ private ]
 		//-----------------
 		private CStageBase r現在のステージ = null;
-		private bool b終了する = false;
 
 		private void tステージを変更する( CStageBase stage )
 		{
