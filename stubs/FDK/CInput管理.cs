@@ -109,9 +109,14 @@ namespace FDK
 		private readonly List<CInputEvent> list未処理イベント = new List<CInputEvent>();
 		private readonly HashSet<int> hs押されているキー = new HashSet<int>();		// as of the last message, to spot auto-repeat
 
+		/// <summary>
+		/// Like a foreground keyboard, every key counts while hWnd is the active window, whichever control
+		/// has the focus (Mono can leave the keyboard focus on another window while a dialog is active);
+		/// otherwise a key counts when it is meant for hWnd or one of its child controls.
+		/// </summary>
 		private bool b自分のウィンドウ宛て( IntPtr hWndMsg )
 		{
-			if( hWndMsg == this.hWnd )
+			if( hWndMsg == this.hWnd || ( Form.ActiveForm != null && Form.ActiveForm.Handle == this.hWnd ) )
 				return true;
 			for( Control c = Control.FromHandle( hWndMsg ); c != null; c = c.Parent )
 			{
