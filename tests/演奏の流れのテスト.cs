@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Runtime.InteropServices;
+using FDK;
 using System.Linq;
 using System.Windows.Forms;
 using StrokeStyleT;
@@ -118,8 +121,15 @@ namespace Tests
 			Assert.True( Global.Stage.r演奏ステージ.b活性化してる );	// 終わっても演奏画面のまま
 			Assert.Equal( 1, Global.Stage.r演奏ステージ.dicヒットした回数[ E判定.AUTO ] );
 
-			// 次のコマンドライン（WM_COPYDATA）で演奏し直し、Esc で選曲に戻る。
-			Global.Misc.strArrコマンドライン = new[] { Path.Combine( strスコアフォルダ, "song0.sstf" ) };
+			// 別プロセスから WM_COPYDATA で届いたコマンドラインで演奏し直し、Esc で選曲に戻る。
+			var cd = new CWin32.COPYDATA() { lpData = Path.Combine( strスコアフォルダ, "song0.sstf" ) + "\n" };
+			cd.cbData = ( cd.lpData.Length + 1 ) * 2;
+			IntPtr ptr = Marshal.AllocHGlobal( Marshal.SizeOf( cd ) );
+			Marshal.StructureToPtr( cd, ptr, false );
+			var m = Message.Create( Global.App.Window.Handle, CWin32.WM_COPYDATA, IntPtr.Zero, ptr );
+			Global.App.Window.WindowTarget.OnMessage( ref m );
+			Marshal.DestroyStructure( ptr, typeof( CWin32.COPYDATA ) );
+			Marshal.FreeHGlobal( ptr );
 			t進める();
 			Assert.Equal( 0, Global.Stage.r演奏ステージ.dicヒットした回数[ E判定.AUTO ] );
 			tキーを押す( Keys.Escape ); t進める();
