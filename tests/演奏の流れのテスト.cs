@@ -44,6 +44,7 @@ namespace Tests
 		{
 			string score = t譜面( "A", "Bar=1; Lane=Snare; Resolution=1; Chips=0", "Bar=1; Lane=Bass; Resolution=2; Chips=1" );
 			t起動する( new[] { score } );
+			Global.Misc.Config.HitSound = true;		// 既定のキットの音も鳴らす
 			t進める();
 			tキーを押す( Keys.Return ); t進める();
 
