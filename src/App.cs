@@ -138,7 +138,7 @@ namespace StrokeStyleT
 			//-----------------
 			#endregion
 
-			this.D3D9Device.Clear( System.Drawing.Color.Black );
+			// 画面のクリアは各ステージの On描画 が行う。
 			this.D3D9Device.BeginScene();
 			this.r現在のステージ.On描画();
 			this.D3D9Device.EndScene();

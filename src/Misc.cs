@@ -69,8 +69,8 @@ namespace StrokeStyleT
 		{
 			get
 			{
-				var key = Tuple.Create( this.Config.LeftChina, this.Config.LeftRide, this.Config.LeftSplash );
-				if( this._dic演奏レーンチップ対応表 == null || !key.Equals( this._対応表のキー ) )
+				var key = ( this.Config.LeftChina, this.Config.LeftRide, this.Config.LeftSplash );
+				if( this._dic演奏レーンチップ対応表 == null || key != this._対応表のキー )
 				{
 					var 左 = new List<Eチップ>() { Eチップ.LeftCrash };
 					var 右 = new List<Eチップ>() { Eチップ.RightCrash };
@@ -144,7 +144,7 @@ namespace StrokeStyleT
 		#region [ private ]
 		//-----------------
 		private Dictionary<E演奏レーン, List<Eチップ>> _dic演奏レーンチップ対応表 = null;
-		private Tuple<bool, bool, bool> _対応表のキー = null;
+		private (bool, bool, bool) _対応表のキー;
 
 		private void t曲を再帰的に追加する( List<SongNode> songs, List<SongNode> list )
 		{
