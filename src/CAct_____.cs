@@ -83,6 +83,8 @@ namespace StrokeStyleT
 				{
 					C共通.tIDisposableを解放する( ref this.txチップ );
 					this.txチップ = Global.Misc.tテクスチャを生成する( Global.Misc.Theme.tファイルパス( "ScreenPlay chips.png" ) );
+					if( this.ctチップアニメ == null )		// 活性化中のリソース解放で解放されたなら作り直す
+						this.ctチップアニメ = new CCounter( 0, 48, 10 );
 				}
 				else
 				{
@@ -99,8 +101,8 @@ namespace StrokeStyleT
 				if ( this.b活性化してる )
 				{
 					C共通.tIDisposableを解放する( ref this.txチップ );
-					// The animation counter is released here as well as on deactivation, so t進行3
-					// needs a rebuilt counter after a resource release while active.
+					// The animation counter is released here as well as on deactivation; resource
+					// creation rebuilds it while active.
 					C共通.tIDisposableを解放する( ref this.ctチップアニメ );
 				}
 				else

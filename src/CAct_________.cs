@@ -19,7 +19,8 @@ namespace StrokeStyleT
 		/// <param name="str表示文字列">nullを指定すれば直前の文字列を再度表示する。</param>
 		public void t表示( string str表示文字列 )
 		{
-			this.str表示文字列 = str表示文字列;
+			if( str表示文字列 != null )
+				this.str表示文字列 = str表示文字列;
 			tフリップボードの作成();
 
 			// Restarting the counter restarts the fade even when the same text is shown again.

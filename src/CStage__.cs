@@ -1700,7 +1700,8 @@ namespace StrokeStyleT
 			{
 
 				// ドロップされたアイテムを文字列配列として取得
-				if( e.Data.GetDataPresent( DataFormats.FileDrop ) == false )
+				// SongList がひとつもなければ、追加ボタンと同じく何もしない。
+				if( e.Data.GetDataPresent( DataFormats.FileDrop ) == false || this.treeView曲ツリー.Nodes.Count == 0 )
 					return;
 				var dropItems = (string[]) e.Data.GetData( DataFormats.FileDrop );
 

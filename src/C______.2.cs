@@ -125,9 +125,9 @@ namespace StrokeStyleT
 
 		public override int On進行()
 		{
-			// An empty song list stops all input handling, so the modulo steps below never divide
-			// by zero.
-			if( this.b活性化してない || Global.Song.list曲リスト.Count == 0 )
+			// With an empty song list only Escape and F1 are handled; the song steps below are
+			// skipped, so their modulo never divides by zero.
+			if( this.b活性化してない )
 			{
 				return (int) E戻り値.継続;
 			}
@@ -153,7 +153,7 @@ namespace StrokeStyleT
 				if( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.Escape ) )
 					return (int)E戻り値.終了;			// Escape → 現ステージを終了する。
 				
-				if( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.Return ) || Global.Input.bシンバル類のいずれかが押された )
+				if( ( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.Return ) || Global.Input.bシンバル類のいずれかが押された ) && Global.Song.list曲リスト.Count > 0 )
 				{
 					// Enterキーが押された。
 					Global.Song.r現在演奏中の曲 = Global.Song.list曲リスト[ this.que現在選択中のSongList内Song番号.Peek() ];
@@ -164,7 +164,7 @@ namespace StrokeStyleT
 				
 				#region [ スネア類 → 曲パネルをスクロールアップ ]
 				//-----------------
-				if ( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.UpArrow ) || Global.Input.bスネア類のいずれかが押された )
+				if ( ( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.UpArrow ) || Global.Input.bスネア類のいずれかが押された ) && Global.Song.list曲リスト.Count > 0 )
 				{
 					// The panel that was last before scrolling up becomes the new first panel, and
 					// is refilled with the song now selected. Example: first 0 gives nPreFirst 9
@@ -186,7 +186,7 @@ namespace StrokeStyleT
 
 				#region [ ロータム類 → 曲パネルをスクロールダウン ]
 				//-----------------
-				if( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.DownArrow  ) || Global.Input.bロータム類のいずれかが押された )
+				if( ( Global.Input.Input管理.Keyboard.bキーが押された( (int) SlimDXKey.DownArrow  ) || Global.Input.bロータム類のいずれかが押された ) && Global.Song.list曲リスト.Count > 0 )
 				{
 					// The old first panel leaves the top and is reused as the new bottom panel.
 					int nPreFirst = this.n現在先頭のパネル番号;
@@ -236,7 +236,8 @@ namespace StrokeStyleT
 						// フィールドの再構築。
 						this.t選択曲を最初の曲にリセットする();
 						this.n現在先頭のパネル番号 = 0;
-						this.t曲名パネル10枚を作成する();
+						this.OnManagedリソースの解放();		// 曲がなくなった場合も含め、初期曲パネルを作り直す
+						this.OnManagedリソースの作成();
 					});
 				}
 			//-----------------

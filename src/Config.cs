@@ -133,6 +133,7 @@ namespace StrokeStyleT
 		[XmlIgnore]
 		public Dictionary<E演奏レーン, bool> dicAutoPlay = new Dictionary<E演奏レーン, bool>() {
 			{ E演奏レーン.左シンバル   , false },
+			{ E演奏レーン.フットペダル , false },
 			{ E演奏レーン.ハイハット   , false },
 			{ E演奏レーン.スネア       , false },
 			{ E演奏レーン.ハイタム     , false },

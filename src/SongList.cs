@@ -94,6 +94,7 @@ namespace StrokeStyleT
 				{
 					try
 					{
+						Global.Folder.tファイルパスのマクロを展開する( ref song.ScoreFile );	// BOX の子のマクロもここで展開する
 						song.ScoreFile = Global.Folder.tパスを絶対パスに変換し存在チェックを行う( song.ScoreFile.Trim(), Global.Folder.strユーザ個別フォルダ );
 					}
 					catch

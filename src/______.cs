@@ -424,7 +424,7 @@ namespace StrokeStyleT
                 return;
 
             // Player mode never changes the shift, so nothing is saved then.
-            if( Global.Misc.bプレイヤーモードではない )
+            if( Global.Misc.bプレイヤーモードではない && Global.Song.r現在演奏中の曲のスコア != null )
             {
                 // The shared song properties file is written only when the shift differs from its
                 // value at activation.

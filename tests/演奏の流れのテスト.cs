@@ -30,6 +30,8 @@ namespace Tests
 			tキーを押す( Keys.Return ); t進める();
 			Assert.Equal( "T1", Global.Song.r現在演奏中の曲.Title );
 			Assert.True( Global.Stage.r演奏ステージ.b活性化してる );
+			Global.App.b次のタイミングでD3Dデバイスを変更する = true;	// 演奏中のデバイス再作成でも続く
+			t進める( 2 );
 
 			t進める( () => Global.Stage.r結果ステージ.b活性化してる );
 			tキーを押す( Keys.A ); t進める();	// 左シンバルでも戻る

@@ -55,6 +55,12 @@ namespace Tests
 			Assert.Equal( @"$(AppData)\b.xml", folder.tファイルパスをマクロ付きパスに逆展開する( folder.strユーザ共通フォルダ + "b.xml" ) );
 			Assert.Equal( "/elsewhere/c.xml", folder.tファイルパスをマクロ付きパスに逆展開する( "/elsewhere/c.xml" ) );
 
+			// SongList では BOX の子のマクロも展開される。
+			string strOSユーザ = folder.strユーザ個別フォルダ.Replace( '\\', '/' );
+			File.WriteAllText( strOSユーザ + "c.sstf", t譜面( "C" ) );
+			File.WriteAllText( strOSユーザ + "box.xml", @"<SongList><Songs><SongNode><e種別>BOX</e種別><childlen><SongNode><ScoreFile>$(User)\c.sstf</ScoreFile></SongNode></childlen></SongNode></Songs></SongList>" );
+			Assert.Equal( folder.strユーザ個別フォルダ + "c.sstf", SongList.t読み込む( strOSユーザ + "box.xml" ).Songs[ 0 ].childlen.Single().ScoreFile );
+
 			Assert.Equal( folder.strユーザ個別フォルダ + "SongList.xml", folder.tパスを絶対パスに変換し存在チェックを行う( "SongList.xml", folder.strユーザ個別フォルダ ) );
 			Assert.Throws<FileNotFoundException>( () => folder.tパスを絶対パスに変換し存在チェックを行う( "none.xml", folder.strユーザ個別フォルダ ) );
 		}

@@ -20,6 +20,7 @@ namespace Tests
 		/// </summary>
 		private static void t設定ウィンドウを操作する( Action<Form> 操作 )
 		{
+			Exception ex = new Exception( "設定ウィンドウが開きませんでした。" );
 			using( var timer = new Timer() { Interval = 100 } )
 			{
 				timer.Tick += ( s, e ) =>
@@ -28,12 +29,17 @@ namespace Tests
 					if( dlg == null )
 						return;
 					timer.Stop();
-					操作( dlg );
+					ex = null;
+					try { 操作( dlg ); }
+					catch( Exception e操作 ) { ex = e操作; dlg.Close(); }
 				};
 				timer.Start();
 				tキーを押す( Keys.F1 );
 				t進める();	// ウィンドウが閉じるまで戻らない
 			}
+			Global.App.Window.Focus();	// ウィンドウマネージャがないので、フォーカスを戻す
+			if( ex != null )
+				throw ex;
 		}
 
 		private static Control tコントロール( Form dlg, string name )
@@ -84,6 +90,37 @@ namespace Tests
 				( (Button) tコントロール( dlg, "button取り消し" ) ).PerformClick();
 			} );
 			Assert.True( Global.Misc.Config.AutoPlayBass );
+		}
+
+		[Fact]
+		public void SongListをすべて除いて確定すると_曲のない選曲画面になり_設定とEscは使える()
+		{
+			t起動する( new[] { t譜面( "A" ) } );
+			t進める();
+
+			t設定ウィンドウを操作する( ( dlg ) =>
+			{
+				( (TabControl) tコントロール( dlg, "tabControl設定" ) ).SelectedIndex = 1;
+				var tree = (TreeView) tコントロール( dlg, "treeView曲ツリー" );
+				for( int i = tree.Nodes.Count; i > 0; i-- )
+				{
+					tree.SelectedNode = tree.Nodes[ 0 ];
+					( (Button) tコントロール( dlg, "button選択項目をリストから除去" ) ).PerformClick();
+				}
+				// SongList がないところへのドロップは何もしない。
+				var drop = new DragEventArgs( new DataObject( DataFormats.FileDrop, new[] { Path.Combine( strスコアフォルダ, "song0.sstf" ) } ), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy );
+				typeof( Control ).GetMethod( "OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance ).Invoke( tree, new object[] { drop } );
+				Assert.Empty( tree.Nodes );
+				( (Button) tコントロール( dlg, "button確定" ) ).PerformClick();
+			} );
+			Assert.Empty( Global.Song.list曲リスト );
+
+			tキーを押す( Keys.Return ); t進める();
+			tキーを押す( Keys.Down ); t進める();
+			Assert.True( Global.Stage.r選曲ステージ.b活性化してる );
+			t設定ウィンドウを操作する( ( dlg ) => ( (Button) tコントロール( dlg, "button取り消し" ) ).PerformClick() );
+			tキーを押す( Keys.Escape ); t進める();
+			Assert.True( Global.App.b終了する );
 		}
 
 		/// <summary>
