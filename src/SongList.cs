@@ -30,14 +30,7 @@ namespace StrokeStyleT
 			SongList songlist = null;
 			C共通.tXMLファイルを読み込む( strFileName, out songlist );
 			
-			// マクロ文字列の展開
-			for( int i = 0; i < songlist.Songs.Count; i++ )
-			{
-				if( !string.IsNullOrEmpty( songlist.Songs[ i ].ScoreFile ) )
-					Global.Folder.tファイルパスのマクロを展開する( ref songlist.Songs[ i ].ScoreFile );
-			}
-
-			// 絶対パスへの変換と要素の標準化
+			// マクロ文字列の展開、絶対パスへの変換と要素の標準化（BOX の子も）
 			tSongs要素を再帰的に標準化する( songlist.Songs );
 
 			return songlist;
@@ -94,7 +87,7 @@ namespace StrokeStyleT
 				{
 					try
 					{
-						Global.Folder.tファイルパスのマクロを展開する( ref song.ScoreFile );	// BOX の子のマクロもここで展開する
+						Global.Folder.tファイルパスのマクロを展開する( ref song.ScoreFile );
 						song.ScoreFile = Global.Folder.tパスを絶対パスに変換し存在チェックを行う( song.ScoreFile.Trim(), Global.Folder.strユーザ個別フォルダ );
 					}
 					catch
