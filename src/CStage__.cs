@@ -1656,7 +1656,7 @@ namespace StrokeStyleT
 			// SongList nodes returned above, so this lookup is for a song or BOX only.
 			var songNode = this.dicノードSong対応表[treeNode];
 
-			var dlg = new CSong編集ダイアログ();
+			using var dlg = new CSong編集ダイアログ();
 			dlg.Owner = this;
 			dlg.textBoxノード種別.Text = songNode.e種別 == SongNode.E種別.BOX ? "BOX" : "Song";
 			dlg.textBoxタイトル.Text = songNode.Title;
@@ -1865,7 +1865,7 @@ namespace StrokeStyleT
 		/// <param name="e"></param>
 		private void buttonBOXを作成_Click(object sender, EventArgs e)
 		{
-			var dlg = new CSong編集ダイアログ();
+			using var dlg = new CSong編集ダイアログ();
 			dlg.Owner = this;
 			dlg.textBoxノード種別.Text = "BOX";
 			//BOXの場合このコントロールを編集不可にする

@@ -224,6 +224,7 @@ namespace StrokeStyleT
 						// メイン処理
 						Global.Input.Input管理.Dispose();
 						ctargs.tメイン処理();
+						ctargs.Dispose();
 						((Control) Global.App.Window ).Select();
 						Global.Input.Input管理 = new CInput管理( ((Control) Global.App.Window ).Handle );
 						// メイン処理終り
