@@ -113,9 +113,8 @@ namespace StrokeStyleT
                     {
                         // Every chip is reset first, so a replay from a later or earlier bar
                         // starts from a clean state.
-                        Cチップ t = チップ;
-                        t.bヒット済 = false;
-                        t.b可視 = true;
+                        チップ.bヒット済 = false;
+                        チップ.b可視 = true;
                     }
 
                     Cチップ c;
@@ -369,7 +368,7 @@ namespace StrokeStyleT
                 // The text is right-aligned at 8 px per character, e.g. "FPS:60" is 6 characters,
                 // so it starts 48 px from the right edge.
                 int nLeft = strFPS.Length * 8;
-                Global.App.Act英数字.t表示(Global.Misc.sz論理画面サイズ.Width - nLeft, Global.Misc.sz論理画面サイズ.Height - 16, CAct英数字.E種別.白太, "FPS:" + FPS.n現在のFPS.ToString());
+                Global.App.Act英数字.t表示(Global.Misc.sz論理画面サイズ.Width - nLeft, Global.Misc.sz論理画面サイズ.Height - 16, CAct英数字.E種別.白太, strFPS);
             }
             #endregion
         }
