@@ -213,25 +213,25 @@ namespace StrokeStyleT
 					{
 						// Windowed false means full screen, where the cursor has to be shown for
 						// the dialog and hidden again after.
-						bool bIsWindow表示中 = !Global.Misc.Config.Windowed;
-						if( bIsWindow表示中 )
+						bool b全画面モード = !Global.Misc.Config.Windowed;
+						if( b全画面モード )
 							Cursor.Show();
 
 						Global.App.D3D9Device.SetDialogBoxMode( true );
-						C設定ウィンドウ ctargs = new C設定ウィンドウ();
-						ctargs.Owner = (Form) Global.App.Window;
+						C設定ウィンドウ dlg = new C設定ウィンドウ();
+						dlg.Owner = Global.App.Window;
 
 						// メイン処理
 						Global.Input.Input管理.Dispose();
-						ctargs.tメイン処理();
-						ctargs.Dispose();
-						((Control) Global.App.Window ).Select();
-						Global.Input.Input管理 = new CInput管理( ((Control) Global.App.Window ).Handle );
+						dlg.tメイン処理();
+						dlg.Dispose();
+						Global.App.Window.Select();
+						Global.Input.Input管理 = new CInput管理( Global.App.Window.Handle );
 						// メイン処理終り
 
 						Global.App.D3D9Device.SetDialogBoxMode( false );
 
-						if( bIsWindow表示中 )
+						if( b全画面モード )
 							Cursor.Hide();
 
 						// フィールドの再構築。
