@@ -933,9 +933,9 @@ namespace StrokeStyleT
 					this.radioButton全画面モード.Checked = !Global.Misc.Config.Windowed;
 					this.numericUpDownSpeed.Value = (decimal) Global.Misc.Config.Speed;
 					// The spinner shows the offset of VirtualHitBarDistance from HitBarDistance,
-					// not the absolute value; line 1118 adds HitBarDistance back on save. Example:
-					// HitBarDistance 80 and VirtualHitBarDistance 95 show as 15. The offset must
-					// lie within the spinner's range of -100 to 100 or setting Value throws.
+					// not the absolute value; the confirm step adds HitBarDistance back on save.
+					// Example: HitBarDistance 80 and VirtualHitBarDistance 95 show as 15. The offset
+					// must lie within the spinner's range of -100 to 100 or setting Value throws.
 					this.numericUpDownVirtualHitBarDistance.Value = (decimal) ( Global.Misc.Config.VirtualHitBarDistance - Global.Misc.Config.HitBarDistance );
 					this.checkBoxVSyncWait.Checked = Global.Misc.Config.VSyncWait;
 					this.numericUpDownPerfecrRange.Value = (decimal) Global.Misc.Config.PerfectRange;
@@ -1133,7 +1133,7 @@ namespace StrokeStyleT
 							Global.Misc.Config.AutoPlayTom3 = this.checkBoxTom3.Checked;
 							Global.Misc.Config.AutoPlayRightCymbal = this.checkBoxRightCymbal.Checked;
 							Global.Misc.Config.Windowed = this.radioButtonウィンドウモード.Checked;
-							Global.Misc.Config.Speed = (float) ( (float) this.numericUpDownSpeed.Value );
+							Global.Misc.Config.Speed = (float) this.numericUpDownSpeed.Value;
 							Global.Misc.Config.VSyncWait = this.checkBoxVSyncWait.Checked;
 							// Inverse of the load-time subtraction: the stored value is
 							// HitBarDistance plus the spinner's offset, and the decimal is
@@ -1403,18 +1403,17 @@ namespace StrokeStyleT
 
 		private void tツリーに再帰的にアイテムを追加する(TreeNodeCollection nodes, List<SongNode> songs)
 		{
-			foreach (var x in songs)
+			foreach (var song in songs)
 			{
-				var x1 = Global.Folder.tファイルパスをマクロ付きパスに逆展開する(x.ScoreFile);
 				// nImageIndexを返す always returns 0, so every node currently gets the first icon
 				// whatever key is passed.
-				int iconIndex1 = this.nImageIndexを返す(x.e種別 == SongNode.E種別.BOX ? "BOX_Opened" : "Node");
+				int nImageIndex = this.nImageIndexを返す(song.e種別 == SongNode.E種別.BOX ? "BOX_Opened" : "Node");
 				
 				TreeNode treeNode;
-				treeNode = new TreeNode(x.Title)
+				treeNode = new TreeNode(song.Title)
 				{
-					ImageIndex = iconIndex1,
-					SelectedImageIndex = iconIndex1
+					ImageIndex = nImageIndex,
+					SelectedImageIndex = nImageIndex
 				};
 
 
@@ -1423,14 +1422,14 @@ namespace StrokeStyleT
 				// dic対応表にスコア情報を保存する
 				this.dicノードSong対応表.Add(
 					treeNode,
-					x
+					song
 				);
 
 				// Only BOXes with a non-null child list are descended into; songs never get child
 				// nodes.
-				if (x.e種別 == SongNode.E種別.BOX && x.childlen != null)
+				if (song.e種別 == SongNode.E種別.BOX && song.childlen != null)
 				{
-					tツリーに再帰的にアイテムを追加する(treeNode.Nodes, x.childlen);
+					tツリーに再帰的にアイテムを追加する(treeNode.Nodes, song.childlen);
 					treeNode.Expand();
 				}
 			}
@@ -1533,8 +1532,8 @@ namespace StrokeStyleT
 			this.checkBoxTom3.Checked =
 			this.checkBoxRightCymbal.Checked = this.checkBox一括切替え.Checked;
 
-			// When every auto-play part is on, the virtual drum is forced on; the handler at 1479
-			// keeps it from being turned off.
+			// When every auto-play part is on, the virtual drum is forced on;
+			// checkBoxHitSound_CheckedChanged keeps it from being turned off.
 			if( this.b自動演奏がすべてONである )
 				this.checkBoxHitSound.Checked = true;	// 仮想ドラムを使う
 		}
