@@ -148,11 +148,11 @@ namespace StrokeStyleT
 			{
 				if ( cスコア情報.listチップ[ n番号 ].eチップ == Eチップ.背景動画 )
 				{
-					Cチップ mChip = cスコア情報.listチップ[ n番号 ];
+					Cチップ cチップ = cスコア情報.listチップ[ n番号 ];
 
 					// Video chips use the raw timer with no playback delay or shift correction,
 					// because they are what start the video the delay is measured against.
-					int n進行描画の高さ = cスコア情報.n指定された時間msに対応する符号付きピクセル数を返す( Global.Misc.rc演奏用タイマ.n現在時刻ms - mChip.n発声時刻ms );
+					int n進行描画の高さ = cスコア情報.n指定された時間msに対応する符号付きピクセル数を返す( Global.Misc.rc演奏用タイマ.n現在時刻ms - cチップ.n発声時刻ms );
 					int y = Global.Misc.Config.VirtualHitBarDistance + n進行描画の高さ;
 
 					if ( y < -20 )		// ちょい画面外まで描いておく
@@ -161,14 +161,14 @@ namespace StrokeStyleT
 					}
 					// Restarting from position 0 and marking the chip hit makes each video chip
 					// trigger exactly once, at or after its time.
-					if ( !mChip.bヒット済 && n進行描画の高さ >= 0 )	// 自分は可視チップだけ処理する。n進行描画の高さは必ず 0 以上
+					if ( !cチップ.bヒット済 && n進行描画の高さ >= 0 )	// 自分は可視チップだけ処理する。n進行描画の高さは必ず 0 以上
 					{
 						Global.Song.r現在演奏中のスコアの背景動画.t再生停止();
 						Global.Song.r現在演奏中のスコアの背景動画.t再生位置を変更する( 0 );
 						Global.Song.r現在演奏中のスコアの背景動画.t再生開始();
                         Global.Misc.n曲開始時のリアルタイム現在時刻ms = Global.Misc.rc演奏用タイマ.nリアルタイム現在時刻ms;		// 再生開始のタイミングを演奏開始時間に合わせる
-                        mChip.bヒット済 = true;
-                        mChip.b可視 = false;
+                        cチップ.bヒット済 = true;
+                        cチップ.b可視 = false;
 					}
 
 				}

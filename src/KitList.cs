@@ -15,7 +15,6 @@ namespace StrokeStyleT
 	    /// <param name="strFileName">構成ファイル名</param> 
 	    static internal KitList t読み込む( string strFileName )
 	    {
-			string file = Global.Folder.tファイルパスをマクロ付きパスに逆展開する( strFileName );
 			KitList kitlist = null;
 
 			FDK.C共通.tXMLファイルを読み込む( strFileName, out kitlist );
@@ -223,7 +222,7 @@ namespace StrokeStyleT
 
 				// Moves to the next player, wrapping to 0. E.g. with n音声多重度 = 4, the index goes 0,
 				// 1, 2, 3, 0.
-				if( ( dicチップサウンド再生インデックス[ eチップ ] = ++dicチップサウンド再生インデックス[ eチップ ] ) >= Global.Misc.n音声多重度 )	// ラウンドロビンで配列を使い分ける
+				if( ++dicチップサウンド再生インデックス[ eチップ ] >= Global.Misc.n音声多重度 )	// ラウンドロビンで配列を使い分ける
 					dicチップサウンド再生インデックス[ eチップ ] = 0;
 			}
 		}
