@@ -108,7 +108,7 @@ namespace StrokeStyleT
 			if( this.ctアニメ用.n現在の値 < 1000 )
 				this.txフリップボード.n透明度 = 255;
 			else
-				this.txフリップボード.n透明度 = (int) ( ( 1.0 - ( (double) ( this.ctアニメ用.n現在の値 - 1000 ) / 1000.0 ) ) * 255 );
+				this.txフリップボード.n透明度 = (int) ( ( 1.0 - ( this.ctアニメ用.n現在の値 - 1000 ) / 1000.0 ) * 255 );
 
 			this.txフリップボード.t2D描画( Global.App.D3D9Device, 0, 0 );
 

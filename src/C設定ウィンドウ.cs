@@ -57,7 +57,7 @@ namespace StrokeStyleT
 		private System.Windows.Forms.CheckBox checkBoxBufferInput;
 		private System.Windows.Forms.CheckBox checkBoxWriteLog;
 		private System.Windows.Forms.CheckBox checkBoxHitSound;
-		private System.Windows.Forms.Label VirtualHitBarDistance;
+		private System.Windows.Forms.Label labelVirtualHitBarDistance;
 		private System.Windows.Forms.NumericUpDown numericUpDownVirtualHitBarDistance;
 		private System.Windows.Forms.GroupBox groupBoxHitRange;
 		private System.Windows.Forms.Label labelPerfectRange;
@@ -131,7 +131,7 @@ namespace StrokeStyleT
 			this.groupBoxモード = new System.Windows.Forms.GroupBox();
 			this.radioButtonウィンドウモード = new System.Windows.Forms.RadioButton();
 			this.radioButton全画面モード = new System.Windows.Forms.RadioButton();
-			this.VirtualHitBarDistance = new System.Windows.Forms.Label();
+			this.labelVirtualHitBarDistance = new System.Windows.Forms.Label();
 			this.numericUpDownVirtualHitBarDistance = new System.Windows.Forms.NumericUpDown();
 			this.labelSpeed = new System.Windows.Forms.Label();
 			this.numericUpDownSpeed = new System.Windows.Forms.NumericUpDown();
@@ -482,7 +482,7 @@ namespace StrokeStyleT
 			// 
 			this.groupBox画面.Controls.Add( this.checkBoxVSyncWait );
 			this.groupBox画面.Controls.Add( this.groupBoxモード );
-			this.groupBox画面.Controls.Add( this.VirtualHitBarDistance );
+			this.groupBox画面.Controls.Add( this.labelVirtualHitBarDistance );
 			this.groupBox画面.Controls.Add( this.numericUpDownVirtualHitBarDistance );
 			this.groupBox画面.Controls.Add( this.labelSpeed );
 			this.groupBox画面.Controls.Add( this.numericUpDownSpeed );
@@ -536,14 +536,14 @@ namespace StrokeStyleT
 			this.radioButton全画面モード.Text = "全画面モード";
 			this.radioButton全画面モード.UseVisualStyleBackColor = true;
 			// 
-			// VirtualHitBarDistance
+			// labelVirtualHitBarDistance
 			// 
-			this.VirtualHitBarDistance.AutoSize = true;
-			this.VirtualHitBarDistance.Location = new System.Drawing.Point( 6, 112 );
-			this.VirtualHitBarDistance.Name = "VirtualHitBarDistance";
-			this.VirtualHitBarDistance.Size = new System.Drawing.Size( 76, 12 );
-			this.VirtualHitBarDistance.TabIndex = 3;
-			this.VirtualHitBarDistance.Text = "ヒット位置補正";
+			this.labelVirtualHitBarDistance.AutoSize = true;
+			this.labelVirtualHitBarDistance.Location = new System.Drawing.Point( 6, 112 );
+			this.labelVirtualHitBarDistance.Name = "labelVirtualHitBarDistance";
+			this.labelVirtualHitBarDistance.Size = new System.Drawing.Size( 76, 12 );
+			this.labelVirtualHitBarDistance.TabIndex = 3;
+			this.labelVirtualHitBarDistance.Text = "ヒット位置補正";
 			// 
 			// numericUpDownVirtualHitBarDistance
 			// 
@@ -936,12 +936,12 @@ namespace StrokeStyleT
 					// not the absolute value; the confirm step adds HitBarDistance back on save.
 					// Example: HitBarDistance 80 and VirtualHitBarDistance 95 show as 15. The offset
 					// must lie within the spinner's range of -100 to 100 or setting Value throws.
-					this.numericUpDownVirtualHitBarDistance.Value = (decimal) ( Global.Misc.Config.VirtualHitBarDistance - Global.Misc.Config.HitBarDistance );
+					this.numericUpDownVirtualHitBarDistance.Value = Global.Misc.Config.VirtualHitBarDistance - Global.Misc.Config.HitBarDistance;
 					this.checkBoxVSyncWait.Checked = Global.Misc.Config.VSyncWait;
-					this.numericUpDownPerfecrRange.Value = (decimal) Global.Misc.Config.PerfectRange;
-					this.numericUpDownGreatRange.Value = (decimal) Global.Misc.Config.GreatRange;
-					this.numericUpDownGoodRange.Value = (decimal) Global.Misc.Config.GoodRange;
-					this.numericUpDownPoorRange.Value = (decimal) Global.Misc.Config.PoorRange;
+					this.numericUpDownPerfecrRange.Value = Global.Misc.Config.PerfectRange;
+					this.numericUpDownGreatRange.Value = Global.Misc.Config.GreatRange;
+					this.numericUpDownGoodRange.Value = Global.Misc.Config.GoodRange;
+					this.numericUpDownPoorRange.Value = Global.Misc.Config.PoorRange;
 					this.radioButtonLeftChina_Left.Checked = Global.Misc.Config.LeftChina;
 					this.radioButtonLeftChina_Right.Checked = !Global.Misc.Config.LeftChina;
 					this.radioButtonLeftRide_Left.Checked = Global.Misc.Config.LeftRide;
