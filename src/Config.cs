@@ -209,9 +209,9 @@ namespace StrokeStyleT
 				{
 					// Leading dots are added, so " mp4" becomes ".mp4". An entry of only spaces
 					// trims to "" and is dropped below.
-					string sz = config.SongFileExtensions[i].Trim();
-					if ( sz.Length > 0 && sz[0] != '.' )
-						config.SongFileExtensions[i] = '.' + sz;
+					string str拡張子 = config.SongFileExtensions[i].Trim();
+					if ( str拡張子.Length > 0 && str拡張子[0] != '.' )
+						config.SongFileExtensions[i] = '.' + str拡張子;
 				}
 				config.SongFileExtensions.RemoveAll((path) => string.IsNullOrEmpty(path));
 

@@ -1181,8 +1181,7 @@ namespace StrokeStyleT
 						FDK.C共通.LogBlock("Configファイルの保存", () =>
 						{
 							Global.Misc.Config.t保存する(Global.Folder.strユーザ個別フォルダ + Properties.Resources.XMLNAME_CONFIG);
-							string strメッセージ = Properties.Resources.XMLNAME_CONFIG + " を保存しました。";
-							Trace.TraceInformation(strメッセージ);
+							Trace.TraceInformation(Properties.Resources.XMLNAME_CONFIG + " を保存しました。");
 						} );
 
 						FDK.C共通.LogBlock("SongListファイルへの反映と保存", () =>
