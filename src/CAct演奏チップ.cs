@@ -28,8 +28,8 @@ namespace StrokeStyleT
 
 		public CAct演奏チップ()
 		{
-			// The pad activity is added first, as the existing comment demands, so it comes ahead
-			// of fire and judgement text in the child list.
+			// The pad activity is added first, so it comes ahead of fire and judgement text in
+			// the child list.
 			this.list子Activities.Add( this.Act演奏パッド = new CAct演奏パッド() );			// 必ず先に追加すること
 			this.list子Activities.Add( this.Act演奏チップファイア = new CAct演奏チップファイア() );
 			this.list子Activities.Add( this.Act演奏判定文字列 = new CAct演奏判定文字列() );
